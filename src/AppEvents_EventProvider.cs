@@ -3391,8 +3391,35 @@ namespace Microsoft.Office.Interop.Excel
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			typeof(AppEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// The teardown that Dispose runs, and the garbage collector when Dispose was not called: every
+		/// sink still listed is unadvised and the connection point released, as the last removal does.
+		/// It takes no lock, and drops any exception, since a finalizer must not throw.
+		/// </summary>
+		~AppEvents_EventProvider()
+		{
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < count; index++)
+					{
+						AppEvents_SinkHelper tempSinkHelper = (AppEvents_SinkHelper) m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			catch (Exception)
+			{
+			}
 		}
 
 		/// <summary>
@@ -3410,5 +3437,336 @@ namespace Microsoft.Office.Interop.Excel
 		/// remove methods happens under the lock on this.
 		/// </summary>
 		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+		#region AppEvents_Event
+
+		/// <summary>
+		/// The interface events are implemented explicitly. Every accessor below only forwards to the
+		/// matching add_ or remove_ method.
+		/// </summary>
+		event AppEvents_SheetPivotTableBeforeAllocateChangesEventHandler AppEvents_Event.SheetPivotTableBeforeAllocateChanges
+		{
+			add { add_SheetPivotTableBeforeAllocateChanges(value); }
+			remove { remove_SheetPivotTableBeforeAllocateChanges(value); }
+		}
+
+		event AppEvents_SheetPivotTableBeforeCommitChangesEventHandler AppEvents_Event.SheetPivotTableBeforeCommitChanges
+		{
+			add { add_SheetPivotTableBeforeCommitChanges(value); }
+			remove { remove_SheetPivotTableBeforeCommitChanges(value); }
+		}
+
+		event AppEvents_SheetPivotTableBeforeDiscardChangesEventHandler AppEvents_Event.SheetPivotTableBeforeDiscardChanges
+		{
+			add { add_SheetPivotTableBeforeDiscardChanges(value); }
+			remove { remove_SheetPivotTableBeforeDiscardChanges(value); }
+		}
+
+		event AppEvents_ProtectedViewWindowOpenEventHandler AppEvents_Event.ProtectedViewWindowOpen
+		{
+			add { add_ProtectedViewWindowOpen(value); }
+			remove { remove_ProtectedViewWindowOpen(value); }
+		}
+
+		event AppEvents_ProtectedViewWindowBeforeEditEventHandler AppEvents_Event.ProtectedViewWindowBeforeEdit
+		{
+			add { add_ProtectedViewWindowBeforeEdit(value); }
+			remove { remove_ProtectedViewWindowBeforeEdit(value); }
+		}
+
+		event AppEvents_ProtectedViewWindowBeforeCloseEventHandler AppEvents_Event.ProtectedViewWindowBeforeClose
+		{
+			add { add_ProtectedViewWindowBeforeClose(value); }
+			remove { remove_ProtectedViewWindowBeforeClose(value); }
+		}
+
+		event AppEvents_ProtectedViewWindowResizeEventHandler AppEvents_Event.ProtectedViewWindowResize
+		{
+			add { add_ProtectedViewWindowResize(value); }
+			remove { remove_ProtectedViewWindowResize(value); }
+		}
+
+		event AppEvents_ProtectedViewWindowActivateEventHandler AppEvents_Event.ProtectedViewWindowActivate
+		{
+			add { add_ProtectedViewWindowActivate(value); }
+			remove { remove_ProtectedViewWindowActivate(value); }
+		}
+
+		event AppEvents_ProtectedViewWindowDeactivateEventHandler AppEvents_Event.ProtectedViewWindowDeactivate
+		{
+			add { add_ProtectedViewWindowDeactivate(value); }
+			remove { remove_ProtectedViewWindowDeactivate(value); }
+		}
+
+		event AppEvents_WorkbookAfterSaveEventHandler AppEvents_Event.WorkbookAfterSave
+		{
+			add { add_WorkbookAfterSave(value); }
+			remove { remove_WorkbookAfterSave(value); }
+		}
+
+		event AppEvents_WorkbookNewChartEventHandler AppEvents_Event.WorkbookNewChart
+		{
+			add { add_WorkbookNewChart(value); }
+			remove { remove_WorkbookNewChart(value); }
+		}
+
+		event AppEvents_SheetLensGalleryRenderCompleteEventHandler AppEvents_Event.SheetLensGalleryRenderComplete
+		{
+			add { add_SheetLensGalleryRenderComplete(value); }
+			remove { remove_SheetLensGalleryRenderComplete(value); }
+		}
+
+		event AppEvents_SheetTableUpdateEventHandler AppEvents_Event.SheetTableUpdate
+		{
+			add { add_SheetTableUpdate(value); }
+			remove { remove_SheetTableUpdate(value); }
+		}
+
+		event AppEvents_WorkbookModelChangeEventHandler AppEvents_Event.WorkbookModelChange
+		{
+			add { add_WorkbookModelChange(value); }
+			remove { remove_WorkbookModelChange(value); }
+		}
+
+		event AppEvents_SheetBeforeDeleteEventHandler AppEvents_Event.SheetBeforeDelete
+		{
+			add { add_SheetBeforeDelete(value); }
+			remove { remove_SheetBeforeDelete(value); }
+		}
+
+		event AppEvents_WorkbookBeforeRemoteChangeEventHandler AppEvents_Event.WorkbookBeforeRemoteChange
+		{
+			add { add_WorkbookBeforeRemoteChange(value); }
+			remove { remove_WorkbookBeforeRemoteChange(value); }
+		}
+
+		event AppEvents_WorkbookAfterRemoteChangeEventHandler AppEvents_Event.WorkbookAfterRemoteChange
+		{
+			add { add_WorkbookAfterRemoteChange(value); }
+			remove { remove_WorkbookAfterRemoteChange(value); }
+		}
+
+		event AppEvents_RemoteSheetChangeEventHandler AppEvents_Event.RemoteSheetChange
+		{
+			add { add_RemoteSheetChange(value); }
+			remove { remove_RemoteSheetChange(value); }
+		}
+
+		event AppEvents_RemoteWorkbookNewSheetEventHandler AppEvents_Event.RemoteWorkbookNewSheet
+		{
+			add { add_RemoteWorkbookNewSheet(value); }
+			remove { remove_RemoteWorkbookNewSheet(value); }
+		}
+
+		event AppEvents_RemoteWorkbookNewChartEventHandler AppEvents_Event.RemoteWorkbookNewChart
+		{
+			add { add_RemoteWorkbookNewChart(value); }
+			remove { remove_RemoteWorkbookNewChart(value); }
+		}
+
+		event AppEvents_RemoteSheetBeforeDeleteEventHandler AppEvents_Event.RemoteSheetBeforeDelete
+		{
+			add { add_RemoteSheetBeforeDelete(value); }
+			remove { remove_RemoteSheetBeforeDelete(value); }
+		}
+
+		event AppEvents_RemoteSheetPivotTableUpdateEventHandler AppEvents_Event.RemoteSheetPivotTableUpdate
+		{
+			add { add_RemoteSheetPivotTableUpdate(value); }
+			remove { remove_RemoteSheetPivotTableUpdate(value); }
+		}
+
+		event AppEvents_NewWorkbookEventHandler AppEvents_Event.NewWorkbook
+		{
+			add { add_NewWorkbook(value); }
+			remove { remove_NewWorkbook(value); }
+		}
+
+		event AppEvents_SheetSelectionChangeEventHandler AppEvents_Event.SheetSelectionChange
+		{
+			add { add_SheetSelectionChange(value); }
+			remove { remove_SheetSelectionChange(value); }
+		}
+
+		event AppEvents_SheetBeforeDoubleClickEventHandler AppEvents_Event.SheetBeforeDoubleClick
+		{
+			add { add_SheetBeforeDoubleClick(value); }
+			remove { remove_SheetBeforeDoubleClick(value); }
+		}
+
+		event AppEvents_SheetBeforeRightClickEventHandler AppEvents_Event.SheetBeforeRightClick
+		{
+			add { add_SheetBeforeRightClick(value); }
+			remove { remove_SheetBeforeRightClick(value); }
+		}
+
+		event AppEvents_SheetActivateEventHandler AppEvents_Event.SheetActivate
+		{
+			add { add_SheetActivate(value); }
+			remove { remove_SheetActivate(value); }
+		}
+
+		event AppEvents_SheetDeactivateEventHandler AppEvents_Event.SheetDeactivate
+		{
+			add { add_SheetDeactivate(value); }
+			remove { remove_SheetDeactivate(value); }
+		}
+
+		event AppEvents_SheetCalculateEventHandler AppEvents_Event.SheetCalculate
+		{
+			add { add_SheetCalculate(value); }
+			remove { remove_SheetCalculate(value); }
+		}
+
+		event AppEvents_SheetChangeEventHandler AppEvents_Event.SheetChange
+		{
+			add { add_SheetChange(value); }
+			remove { remove_SheetChange(value); }
+		}
+
+		event AppEvents_WorkbookOpenEventHandler AppEvents_Event.WorkbookOpen
+		{
+			add { add_WorkbookOpen(value); }
+			remove { remove_WorkbookOpen(value); }
+		}
+
+		event AppEvents_WorkbookActivateEventHandler AppEvents_Event.WorkbookActivate
+		{
+			add { add_WorkbookActivate(value); }
+			remove { remove_WorkbookActivate(value); }
+		}
+
+		event AppEvents_WorkbookDeactivateEventHandler AppEvents_Event.WorkbookDeactivate
+		{
+			add { add_WorkbookDeactivate(value); }
+			remove { remove_WorkbookDeactivate(value); }
+		}
+
+		event AppEvents_WorkbookBeforeCloseEventHandler AppEvents_Event.WorkbookBeforeClose
+		{
+			add { add_WorkbookBeforeClose(value); }
+			remove { remove_WorkbookBeforeClose(value); }
+		}
+
+		event AppEvents_WorkbookBeforeSaveEventHandler AppEvents_Event.WorkbookBeforeSave
+		{
+			add { add_WorkbookBeforeSave(value); }
+			remove { remove_WorkbookBeforeSave(value); }
+		}
+
+		event AppEvents_WorkbookBeforePrintEventHandler AppEvents_Event.WorkbookBeforePrint
+		{
+			add { add_WorkbookBeforePrint(value); }
+			remove { remove_WorkbookBeforePrint(value); }
+		}
+
+		event AppEvents_WorkbookNewSheetEventHandler AppEvents_Event.WorkbookNewSheet
+		{
+			add { add_WorkbookNewSheet(value); }
+			remove { remove_WorkbookNewSheet(value); }
+		}
+
+		event AppEvents_WorkbookAddinInstallEventHandler AppEvents_Event.WorkbookAddinInstall
+		{
+			add { add_WorkbookAddinInstall(value); }
+			remove { remove_WorkbookAddinInstall(value); }
+		}
+
+		event AppEvents_WorkbookAddinUninstallEventHandler AppEvents_Event.WorkbookAddinUninstall
+		{
+			add { add_WorkbookAddinUninstall(value); }
+			remove { remove_WorkbookAddinUninstall(value); }
+		}
+
+		event AppEvents_WindowResizeEventHandler AppEvents_Event.WindowResize
+		{
+			add { add_WindowResize(value); }
+			remove { remove_WindowResize(value); }
+		}
+
+		event AppEvents_WindowActivateEventHandler AppEvents_Event.WindowActivate
+		{
+			add { add_WindowActivate(value); }
+			remove { remove_WindowActivate(value); }
+		}
+
+		event AppEvents_WindowDeactivateEventHandler AppEvents_Event.WindowDeactivate
+		{
+			add { add_WindowDeactivate(value); }
+			remove { remove_WindowDeactivate(value); }
+		}
+
+		event AppEvents_SheetFollowHyperlinkEventHandler AppEvents_Event.SheetFollowHyperlink
+		{
+			add { add_SheetFollowHyperlink(value); }
+			remove { remove_SheetFollowHyperlink(value); }
+		}
+
+		event AppEvents_SheetPivotTableUpdateEventHandler AppEvents_Event.SheetPivotTableUpdate
+		{
+			add { add_SheetPivotTableUpdate(value); }
+			remove { remove_SheetPivotTableUpdate(value); }
+		}
+
+		event AppEvents_WorkbookPivotTableCloseConnectionEventHandler AppEvents_Event.WorkbookPivotTableCloseConnection
+		{
+			add { add_WorkbookPivotTableCloseConnection(value); }
+			remove { remove_WorkbookPivotTableCloseConnection(value); }
+		}
+
+		event AppEvents_WorkbookPivotTableOpenConnectionEventHandler AppEvents_Event.WorkbookPivotTableOpenConnection
+		{
+			add { add_WorkbookPivotTableOpenConnection(value); }
+			remove { remove_WorkbookPivotTableOpenConnection(value); }
+		}
+
+		event AppEvents_WorkbookSyncEventHandler AppEvents_Event.WorkbookSync
+		{
+			add { add_WorkbookSync(value); }
+			remove { remove_WorkbookSync(value); }
+		}
+
+		event AppEvents_WorkbookBeforeXmlImportEventHandler AppEvents_Event.WorkbookBeforeXmlImport
+		{
+			add { add_WorkbookBeforeXmlImport(value); }
+			remove { remove_WorkbookBeforeXmlImport(value); }
+		}
+
+		event AppEvents_WorkbookAfterXmlImportEventHandler AppEvents_Event.WorkbookAfterXmlImport
+		{
+			add { add_WorkbookAfterXmlImport(value); }
+			remove { remove_WorkbookAfterXmlImport(value); }
+		}
+
+		event AppEvents_WorkbookBeforeXmlExportEventHandler AppEvents_Event.WorkbookBeforeXmlExport
+		{
+			add { add_WorkbookBeforeXmlExport(value); }
+			remove { remove_WorkbookBeforeXmlExport(value); }
+		}
+
+		event AppEvents_WorkbookAfterXmlExportEventHandler AppEvents_Event.WorkbookAfterXmlExport
+		{
+			add { add_WorkbookAfterXmlExport(value); }
+			remove { remove_WorkbookAfterXmlExport(value); }
+		}
+
+		event AppEvents_WorkbookRowsetCompleteEventHandler AppEvents_Event.WorkbookRowsetComplete
+		{
+			add { add_WorkbookRowsetComplete(value); }
+			remove { remove_WorkbookRowsetComplete(value); }
+		}
+
+		event AppEvents_AfterCalculateEventHandler AppEvents_Event.AfterCalculate
+		{
+			add { add_AfterCalculate(value); }
+			remove { remove_AfterCalculate(value); }
+		}
+
+		event AppEvents_SheetPivotTableAfterValueChangeEventHandler AppEvents_Event.SheetPivotTableAfterValueChange
+		{
+			add { add_SheetPivotTableAfterValueChange(value); }
+			remove { remove_SheetPivotTableAfterValueChange(value); }
+		}
+		#endregion
 	}
 }

@@ -1243,8 +1243,145 @@ namespace Microsoft.Office.Interop.Excel
   /// </summary>
   public void Dispose ()
   {
-   Finalize ( )  ;
+   typeof ( DocEvents_EventProvider ) . GetMethod ( "Finalize" , global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic ) . Invoke ( this , null ) ;
    System.GC . SuppressFinalize ( this ) ;
   }
+  /// <summary>
+  /// The teardown that Dispose runs, and the garbage collector when Dispose was not called: every
+  /// sink still listed is unadvised and the connection point released, as the last removal does.
+  /// It takes no lock, and drops any exception, since a finalizer must not throw.
+  /// </summary>
+  ~DocEvents_EventProvider ()
+  {
+   try
+   {
+    if ( m_ConnectionPoint != null )
+    {
+     int count = m_aEventSinkHelpers . Count ;
+     for ( int index = 0 ; index < count ; index ++ )
+     {
+      DocEvents_SinkHelper helper = (DocEvents_SinkHelper)m_aEventSinkHelpers[index];
+      m_ConnectionPoint . Unadvise ( helper . m_dwCookie ) ;
+     }
+     global::System.Runtime.InteropServices.Marshal . ReleaseComObject ( m_ConnectionPoint ) ;
+     m_ConnectionPoint = null ;
+     m_aEventSinkHelpers = null ;
+    }
+   }
+   catch ( global::System.Exception )
+   {
+   }
+  }
+  #region DocEvents_Event
+  /// <summary>
+  /// The interface events are implemented explicitly. Every accessor below only forwards to the
+  /// matching add_ or remove_ method.
+  /// </summary>
+  event global::Microsoft.Office.Interop.Excel.DocEvents_SelectionChangeEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . SelectionChange
+  {
+   add { add_SelectionChange ( value ) ; }
+   remove { remove_SelectionChange ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_BeforeDoubleClickEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . BeforeDoubleClick
+  {
+   add { add_BeforeDoubleClick ( value ) ; }
+   remove { remove_BeforeDoubleClick ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_BeforeRightClickEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . BeforeRightClick
+  {
+   add { add_BeforeRightClick ( value ) ; }
+   remove { remove_BeforeRightClick ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_ActivateEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . Activate
+  {
+   add { add_Activate ( value ) ; }
+   remove { remove_Activate ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_DeactivateEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . Deactivate
+  {
+   add { add_Deactivate ( value ) ; }
+   remove { remove_Deactivate ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_CalculateEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . Calculate
+  {
+   add { add_Calculate ( value ) ; }
+   remove { remove_Calculate ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_ChangeEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . Change
+  {
+   add { add_Change ( value ) ; }
+   remove { remove_Change ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_FollowHyperlinkEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . FollowHyperlink
+  {
+   add { add_FollowHyperlink ( value ) ; }
+   remove { remove_FollowHyperlink ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_PivotTableUpdateEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . PivotTableUpdate
+  {
+   add { add_PivotTableUpdate ( value ) ; }
+   remove { remove_PivotTableUpdate ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_PivotTableAfterValueChangeEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . PivotTableAfterValueChange
+  {
+   add { add_PivotTableAfterValueChange ( value ) ; }
+   remove { remove_PivotTableAfterValueChange ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_PivotTableBeforeAllocateChangesEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . PivotTableBeforeAllocateChanges
+  {
+   add { add_PivotTableBeforeAllocateChanges ( value ) ; }
+   remove { remove_PivotTableBeforeAllocateChanges ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_PivotTableBeforeCommitChangesEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . PivotTableBeforeCommitChanges
+  {
+   add { add_PivotTableBeforeCommitChanges ( value ) ; }
+   remove { remove_PivotTableBeforeCommitChanges ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_PivotTableBeforeDiscardChangesEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . PivotTableBeforeDiscardChanges
+  {
+   add { add_PivotTableBeforeDiscardChanges ( value ) ; }
+   remove { remove_PivotTableBeforeDiscardChanges ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_PivotTableChangeSyncEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . PivotTableChangeSync
+  {
+   add { add_PivotTableChangeSync ( value ) ; }
+   remove { remove_PivotTableChangeSync ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_LensGalleryRenderCompleteEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . LensGalleryRenderComplete
+  {
+   add { add_LensGalleryRenderComplete ( value ) ; }
+   remove { remove_LensGalleryRenderComplete ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_TableUpdateEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . TableUpdate
+  {
+   add { add_TableUpdate ( value ) ; }
+   remove { remove_TableUpdate ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_BeforeDeleteEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . BeforeDelete
+  {
+   add { add_BeforeDelete ( value ) ; }
+   remove { remove_BeforeDelete ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_RemoteChangeEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . RemoteChange
+  {
+   add { add_RemoteChange ( value ) ; }
+   remove { remove_RemoteChange ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_RemoteBeforeDeleteEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . RemoteBeforeDelete
+  {
+   add { add_RemoteBeforeDelete ( value ) ; }
+   remove { remove_RemoteBeforeDelete ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_RemotePivotTableUpdateEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . RemotePivotTableUpdate
+  {
+   add { add_RemotePivotTableUpdate ( value ) ; }
+   remove { remove_RemotePivotTableUpdate ( value ) ; }
+  }
+  event global::Microsoft.Office.Interop.Excel.DocEvents_RemotePivotTableChangeSyncEventHandler global::Microsoft.Office.Interop.Excel.DocEvents_Event . RemotePivotTableChangeSync
+  {
+   add { add_RemotePivotTableChangeSync ( value ) ; }
+   remove { remove_RemotePivotTableChangeSync ( value ) ; }
+  }
+  #endregion
  }
 }

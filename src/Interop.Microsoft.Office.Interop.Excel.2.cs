@@ -386,9 +386,55 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Dispose()
         {
-            Finalize();
+            typeof(OLEObjectEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // Stops the runtime from calling the finalizer for this instance once Dispose has run.
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// The teardown that Dispose runs, and the garbage collector when Dispose was not called: every
+        /// sink still listed is unadvised and the connection point released, as the last removal does.
+        /// It takes no lock, and drops any exception, since a finalizer must not throw.
+        /// </summary>
+        ~OLEObjectEvents_EventProvider()
+        {
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; index++)
+                    {
+                        OLEObjectEvents_SinkHelper eventSinkHelper = (OLEObjectEvents_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        #region OLEObjectEvents_Event
+
+        /// <summary>
+        /// The interface events are implemented explicitly. Every accessor below only forwards to the
+        /// matching add_ or remove_ method.
+        /// </summary>
+        event OLEObjectEvents_GotFocusEventHandler OLEObjectEvents_Event.GotFocus
+        {
+            add { add_GotFocus(value); }
+            remove { remove_GotFocus(value); }
+        }
+
+        event OLEObjectEvents_LostFocusEventHandler OLEObjectEvents_Event.LostFocus
+        {
+            add { add_LostFocus(value); }
+            remove { remove_LostFocus(value); }
+        }
+        #endregion
     }
 }

@@ -3428,6 +3428,33 @@ namespace Microsoft.Office.Interop.Excel
             // second time for an object already disposed.
             System.GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// The teardown that Dispose runs, and the garbage collector when Dispose was not called: every
+        /// sink still listed is unadvised and the connection point released, as the last removal does.
+        /// It takes no lock, and drops any exception, since a finalizer must not throw.
+        /// </summary>
+        ~WorkbookEvents_EventProvider()
+        {
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; index++)
+                    {
+                        WorkbookEvents_SinkHelper helper = (WorkbookEvents_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
         #endregion
     }
 }

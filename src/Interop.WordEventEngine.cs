@@ -856,10 +856,134 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            typeof(ChartEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // Tells the runtime to skip finalization for this object once Dispose has run.
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// The teardown that Dispose runs, and the garbage collector when Dispose was not called: every
+        /// sink still listed is unadvised and the connection point released, as the last removal does.
+        /// It takes no lock, and drops any exception, since a finalizer must not throw.
+        /// </summary>
+        ~ChartEvents_EventProvider()
+        {
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; index++)
+                    {
+                        ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        #region ChartEvents_Event
+
+        /// <summary>
+        /// The interface events are implemented explicitly. Every accessor below only forwards to the
+        /// matching add_ or remove_ method.
+        /// </summary>
+        event ChartEvents_ActivateEventHandler ChartEvents_Event.Activate
+        {
+            add { add_Activate(value); }
+            remove { remove_Activate(value); }
+        }
+
+        event ChartEvents_DeactivateEventHandler ChartEvents_Event.Deactivate
+        {
+            add { add_Deactivate(value); }
+            remove { remove_Deactivate(value); }
+        }
+
+        event ChartEvents_ResizeEventHandler ChartEvents_Event.Resize
+        {
+            add { add_Resize(value); }
+            remove { remove_Resize(value); }
+        }
+
+        event ChartEvents_MouseDownEventHandler ChartEvents_Event.MouseDown
+        {
+            add { add_MouseDown(value); }
+            remove { remove_MouseDown(value); }
+        }
+
+        event ChartEvents_MouseUpEventHandler ChartEvents_Event.MouseUp
+        {
+            add { add_MouseUp(value); }
+            remove { remove_MouseUp(value); }
+        }
+
+        event ChartEvents_MouseMoveEventHandler ChartEvents_Event.MouseMove
+        {
+            add { add_MouseMove(value); }
+            remove { remove_MouseMove(value); }
+        }
+
+        event ChartEvents_BeforeRightClickEventHandler ChartEvents_Event.BeforeRightClick
+        {
+            add { add_BeforeRightClick(value); }
+            remove { remove_BeforeRightClick(value); }
+        }
+
+        event ChartEvents_DragPlotEventHandler ChartEvents_Event.DragPlot
+        {
+            add { add_DragPlot(value); }
+            remove { remove_DragPlot(value); }
+        }
+
+        event ChartEvents_DragOverEventHandler ChartEvents_Event.DragOver
+        {
+            add { add_DragOver(value); }
+            remove { remove_DragOver(value); }
+        }
+
+        event ChartEvents_BeforeDoubleClickEventHandler ChartEvents_Event.BeforeDoubleClick
+        {
+            add { add_BeforeDoubleClick(value); }
+            remove { remove_BeforeDoubleClick(value); }
+        }
+
+        event ChartEvents_SelectEventHandler ChartEvents_Event.Select
+        {
+            add { add_Select(value); }
+            remove { remove_Select(value); }
+        }
+
+        event ChartEvents_SeriesChangeEventHandler ChartEvents_Event.SeriesChange
+        {
+            add { add_SeriesChange(value); }
+            remove { remove_SeriesChange(value); }
+        }
+
+        event ChartEvents_CalculateEventHandler ChartEvents_Event.Calculate
+        {
+            add { add_Calculate(value); }
+            remove { remove_Calculate(value); }
+        }
+
+        event ChartEvents_RemoteResizeEventHandler ChartEvents_Event.RemoteResize
+        {
+            add { add_RemoteResize(value); }
+            remove { remove_RemoteResize(value); }
+        }
+
+        event ChartEvents_RemoteSeriesChangeEventHandler ChartEvents_Event.RemoteSeriesChange
+        {
+            add { add_RemoteSeriesChange(value); }
+            remove { remove_RemoteSeriesChange(value); }
+        }
+        #endregion
     }
 }
 #pragma warning restore 1591

@@ -73,8 +73,35 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Dispose()
         {
-            this.Finalize();
+            typeof(RefreshEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// The teardown that Dispose runs, and the garbage collector when Dispose was not called: every
+        /// sink still listed is unadvised and the connection point released, as the last removal does.
+        /// It takes no lock, and drops any exception, since a finalizer must not throw.
+        /// </summary>
+        ~RefreshEvents_EventProvider()
+        {
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; index++)
+                    {
+                        RefreshEvents_SinkHelper helper = (RefreshEvents_SinkHelper)this.m_aEventSinkHelpers[index];
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private void Init()
@@ -177,5 +204,24 @@ namespace Microsoft.Office.Interop.Excel
                 Monitor.Exit(this);
             }
         }
+
+        #region RefreshEvents_Event
+
+        /// <summary>
+        /// The interface events are implemented explicitly. Every accessor below only forwards to the
+        /// matching add_ or remove_ method.
+        /// </summary>
+        event RefreshEvents_AfterRefreshEventHandler RefreshEvents_Event.AfterRefresh
+        {
+            add { add_AfterRefresh(value); }
+            remove { remove_AfterRefresh(value); }
+        }
+
+        event RefreshEvents_BeforeRefreshEventHandler RefreshEvents_Event.BeforeRefresh
+        {
+            add { add_BeforeRefresh(value); }
+            remove { remove_BeforeRefresh(value); }
+        }
+        #endregion
     }
 }
