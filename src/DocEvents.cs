@@ -84,4 +84,246 @@ namespace Microsoft.Office.Interop.Excel
         event DocEvents_RemotePivotTableUpdateEventHandler RemotePivotTableUpdate;
         event DocEvents_RemotePivotTableChangeSyncEventHandler RemotePivotTableChangeSync;
     }
+
+    /// <summary>
+    /// COM sink for the DocEvents interface. Each handler added through the event provider gets its
+    /// own instance, so usually only one delegate field here is non-null.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public sealed class DocEvents_SinkHelper : DocEvents
+    {
+        public DocEvents_SelectionChangeEventHandler m_SelectionChangeDelegate = null;
+        public DocEvents_BeforeDoubleClickEventHandler m_BeforeDoubleClickDelegate = null;
+        public DocEvents_BeforeRightClickEventHandler m_BeforeRightClickDelegate = null;
+        public DocEvents_ActivateEventHandler m_ActivateDelegate = null;
+        public DocEvents_DeactivateEventHandler m_DeactivateDelegate = null;
+        public DocEvents_CalculateEventHandler m_CalculateDelegate = null;
+        public DocEvents_ChangeEventHandler m_ChangeDelegate = null;
+        public DocEvents_FollowHyperlinkEventHandler m_FollowHyperlinkDelegate = null;
+        public DocEvents_PivotTableUpdateEventHandler m_PivotTableUpdateDelegate = null;
+        public DocEvents_PivotTableAfterValueChangeEventHandler m_PivotTableAfterValueChangeDelegate = null;
+        public DocEvents_PivotTableBeforeAllocateChangesEventHandler m_PivotTableBeforeAllocateChangesDelegate = null;
+        public DocEvents_PivotTableBeforeCommitChangesEventHandler m_PivotTableBeforeCommitChangesDelegate = null;
+        public DocEvents_PivotTableBeforeDiscardChangesEventHandler m_PivotTableBeforeDiscardChangesDelegate = null;
+        public DocEvents_PivotTableChangeSyncEventHandler m_PivotTableChangeSyncDelegate = null;
+        public DocEvents_LensGalleryRenderCompleteEventHandler m_LensGalleryRenderCompleteDelegate = null;
+        public DocEvents_TableUpdateEventHandler m_TableUpdateDelegate = null;
+        public DocEvents_BeforeDeleteEventHandler m_BeforeDeleteDelegate = null;
+        public DocEvents_RemoteChangeEventHandler m_RemoteChangeDelegate = null;
+        public DocEvents_RemoteBeforeDeleteEventHandler m_RemoteBeforeDeleteDelegate = null;
+        public DocEvents_RemotePivotTableUpdateEventHandler m_RemotePivotTableUpdateDelegate = null;
+        public DocEvents_RemotePivotTableChangeSyncEventHandler m_RemotePivotTableChangeSyncDelegate = null;
+        /// <summary>
+        /// Cookie returned by IConnectionPoint.Advise for this sink. It must be kept so that
+        /// Unadvise can detach exactly this sink later.
+        /// </summary>
+        public int m_dwCookie = 0;
+
+        internal DocEvents_SinkHelper()
+        {
+            m_dwCookie = 0;
+            m_SelectionChangeDelegate = null;
+            m_BeforeDoubleClickDelegate = null;
+            m_BeforeRightClickDelegate = null;
+            m_ActivateDelegate = null;
+            m_DeactivateDelegate = null;
+            m_CalculateDelegate = null;
+            m_ChangeDelegate = null;
+            m_FollowHyperlinkDelegate = null;
+            m_PivotTableUpdateDelegate = null;
+            m_PivotTableAfterValueChangeDelegate = null;
+            m_PivotTableBeforeAllocateChangesDelegate = null;
+            m_PivotTableBeforeCommitChangesDelegate = null;
+            m_PivotTableBeforeDiscardChangesDelegate = null;
+            m_PivotTableChangeSyncDelegate = null;
+            m_LensGalleryRenderCompleteDelegate = null;
+            m_TableUpdateDelegate = null;
+            m_BeforeDeleteDelegate = null;
+            m_RemoteChangeDelegate = null;
+            m_RemoteBeforeDeleteDelegate = null;
+            m_RemotePivotTableUpdateDelegate = null;
+            m_RemotePivotTableChangeSyncDelegate = null;
+        }
+
+        /// <summary>
+        /// Each callback forwards only when its delegate is set. Events this sink was not
+        /// registered for are dropped silently.
+        /// </summary>
+        public void SelectionChange(Range a)
+        {
+            if (m_SelectionChangeDelegate != null)
+            {
+                m_SelectionChangeDelegate(a);
+            }
+        }
+
+        /// <summary>
+        /// The flag is passed by ref, so a value the handler sets flows back to the caller of the
+        /// event.
+        /// </summary>
+        public void BeforeDoubleClick(Range a, ref bool b)
+        {
+            if (m_BeforeDoubleClickDelegate != null)
+            {
+                m_BeforeDoubleClickDelegate(a, ref b);
+            }
+        }
+
+        public void BeforeRightClick(Range a, ref bool b)
+        {
+            if (m_BeforeRightClickDelegate != null)
+            {
+                m_BeforeRightClickDelegate(a, ref b);
+            }
+        }
+
+        public void Activate()
+        {
+            if (m_ActivateDelegate != null)
+            {
+                m_ActivateDelegate();
+            }
+        }
+
+        public void Deactivate()
+        {
+            if (m_DeactivateDelegate != null)
+            {
+                m_DeactivateDelegate();
+            }
+        }
+
+        public void Calculate()
+        {
+            if (m_CalculateDelegate != null)
+            {
+                m_CalculateDelegate();
+            }
+        }
+
+        public void Change(Range a)
+        {
+            if (m_ChangeDelegate != null)
+            {
+                m_ChangeDelegate(a);
+            }
+        }
+
+        public void FollowHyperlink(Hyperlink a)
+        {
+            if (m_FollowHyperlinkDelegate != null)
+            {
+                m_FollowHyperlinkDelegate(a);
+            }
+        }
+
+        public void PivotTableUpdate(PivotTable a)
+        {
+            if (m_PivotTableUpdateDelegate != null)
+            {
+                m_PivotTableUpdateDelegate(a);
+            }
+        }
+
+        public void PivotTableAfterValueChange(PivotTable a, Range b)
+        {
+            if (m_PivotTableAfterValueChangeDelegate != null)
+            {
+                m_PivotTableAfterValueChangeDelegate(a, b);
+            }
+        }
+
+        /// <summary>
+        /// The ref flag is handed straight to the handler, so whatever it leaves there is what the
+        /// caller sees.
+        /// </summary>
+        public void PivotTableBeforeAllocateChanges(PivotTable a, int b, int c, ref bool d)
+        {
+            if (m_PivotTableBeforeAllocateChangesDelegate != null)
+            {
+                m_PivotTableBeforeAllocateChangesDelegate(a, b, c, ref d);
+            }
+        }
+
+        public void PivotTableBeforeCommitChanges(PivotTable a, int b, int c, ref bool d)
+        {
+            if (m_PivotTableBeforeCommitChangesDelegate != null)
+            {
+                m_PivotTableBeforeCommitChangesDelegate(a, b, c, ref d);
+            }
+        }
+
+        public void PivotTableBeforeDiscardChanges(PivotTable a, int b, int c)
+        {
+            if (m_PivotTableBeforeDiscardChangesDelegate != null)
+            {
+                m_PivotTableBeforeDiscardChangesDelegate(a, b, c);
+            }
+        }
+
+        public void PivotTableChangeSync(PivotTable a)
+        {
+            if (m_PivotTableChangeSyncDelegate != null)
+            {
+                m_PivotTableChangeSyncDelegate(a);
+            }
+        }
+
+        public void LensGalleryRenderComplete()
+        {
+            if (m_LensGalleryRenderCompleteDelegate != null)
+            {
+                m_LensGalleryRenderCompleteDelegate();
+            }
+        }
+
+        public void TableUpdate(TableObject a)
+        {
+            if (m_TableUpdateDelegate != null)
+            {
+                m_TableUpdateDelegate(a);
+            }
+        }
+
+        public void BeforeDelete()
+        {
+            if (m_BeforeDeleteDelegate != null)
+            {
+                m_BeforeDeleteDelegate();
+            }
+        }
+
+        public void RemoteChange(Range a)
+        {
+            if (m_RemoteChangeDelegate != null)
+            {
+                m_RemoteChangeDelegate(a);
+            }
+        }
+
+        public void RemoteBeforeDelete()
+        {
+            if (m_RemoteBeforeDeleteDelegate != null)
+            {
+                m_RemoteBeforeDeleteDelegate();
+            }
+        }
+
+        public void RemotePivotTableUpdate(PivotTable a)
+        {
+            if (m_RemotePivotTableUpdateDelegate != null)
+            {
+                m_RemotePivotTableUpdateDelegate(a);
+            }
+        }
+
+        public void RemotePivotTableChangeSync(PivotTable a)
+        {
+            if (m_RemotePivotTableChangeSyncDelegate != null)
+            {
+                m_RemotePivotTableChangeSyncDelegate(a);
+            }
+        }
+    }
 }
