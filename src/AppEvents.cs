@@ -252,419 +252,419 @@ namespace Microsoft.Office.Interop.Excel
         {
         }
 
-        public void SheetPivotTableBeforeAllocateChanges(object a, PivotTable b, int c, int d, ref bool e)
+        public void SheetPivotTableBeforeAllocateChanges(object Sh, PivotTable TargetPivotTable, int ValueChangeStart, int ValueChangeEnd, ref bool Cancel)
         {
             if (m_SheetPivotTableBeforeAllocateChangesDelegate != null)
             {
-                m_SheetPivotTableBeforeAllocateChangesDelegate(a, b, c, d, ref e);
+                m_SheetPivotTableBeforeAllocateChangesDelegate(Sh, TargetPivotTable, ValueChangeStart, ValueChangeEnd, ref Cancel);
             }
         }
 
-        public void SheetPivotTableBeforeCommitChanges(object a, PivotTable b, int c, int d, ref bool e)
+        public void SheetPivotTableBeforeCommitChanges(object Sh, PivotTable TargetPivotTable, int ValueChangeStart, int ValueChangeEnd, ref bool Cancel)
         {
             if (m_SheetPivotTableBeforeCommitChangesDelegate != null)
             {
-                m_SheetPivotTableBeforeCommitChangesDelegate(a, b, c, d, ref e);
+                m_SheetPivotTableBeforeCommitChangesDelegate(Sh, TargetPivotTable, ValueChangeStart, ValueChangeEnd, ref Cancel);
             }
         }
 
-        public void SheetPivotTableBeforeDiscardChanges(object a, PivotTable b, int c, int d)
+        public void SheetPivotTableBeforeDiscardChanges(object Sh, PivotTable TargetPivotTable, int ValueChangeStart, int ValueChangeEnd)
         {
             if (m_SheetPivotTableBeforeDiscardChangesDelegate != null)
             {
-                m_SheetPivotTableBeforeDiscardChangesDelegate(a, b, c, d);
+                m_SheetPivotTableBeforeDiscardChangesDelegate(Sh, TargetPivotTable, ValueChangeStart, ValueChangeEnd);
             }
         }
 
-        public void ProtectedViewWindowOpen(ProtectedViewWindow a)
+        public void ProtectedViewWindowOpen(ProtectedViewWindow Pvw)
         {
             if (m_ProtectedViewWindowOpenDelegate != null)
             {
-                m_ProtectedViewWindowOpenDelegate(a);
+                m_ProtectedViewWindowOpenDelegate(Pvw);
             }
         }
 
-        public void ProtectedViewWindowBeforeEdit(ProtectedViewWindow a, ref bool b)
+        public void ProtectedViewWindowBeforeEdit(ProtectedViewWindow Pvw, ref bool Cancel)
         {
             if (m_ProtectedViewWindowBeforeEditDelegate != null)
             {
-                m_ProtectedViewWindowBeforeEditDelegate(a, ref b);
+                m_ProtectedViewWindowBeforeEditDelegate(Pvw, ref Cancel);
             }
         }
 
-        public void ProtectedViewWindowBeforeClose(ProtectedViewWindow a, int b, ref bool c)
+        public void ProtectedViewWindowBeforeClose(ProtectedViewWindow Pvw, int Reason, ref bool Cancel)
         {
             if (m_ProtectedViewWindowBeforeCloseDelegate != null)
             {
-                m_ProtectedViewWindowBeforeCloseDelegate(a, b, ref c);
+                m_ProtectedViewWindowBeforeCloseDelegate(Pvw, Reason, ref Cancel);
             }
         }
 
-        public void ProtectedViewWindowResize(ProtectedViewWindow a)
+        public void ProtectedViewWindowResize(ProtectedViewWindow Pvw)
         {
             if (m_ProtectedViewWindowResizeDelegate != null)
             {
-                m_ProtectedViewWindowResizeDelegate(a);
+                m_ProtectedViewWindowResizeDelegate(Pvw);
             }
         }
 
-        public void ProtectedViewWindowActivate(ProtectedViewWindow a)
+        public void ProtectedViewWindowActivate(ProtectedViewWindow Pvw)
         {
             if (m_ProtectedViewWindowActivateDelegate != null)
             {
-                m_ProtectedViewWindowActivateDelegate(a);
+                m_ProtectedViewWindowActivateDelegate(Pvw);
             }
         }
 
-        public void ProtectedViewWindowDeactivate(ProtectedViewWindow a)
+        public void ProtectedViewWindowDeactivate(ProtectedViewWindow Pvw)
         {
             if (m_ProtectedViewWindowDeactivateDelegate != null)
             {
-                m_ProtectedViewWindowDeactivateDelegate(a);
+                m_ProtectedViewWindowDeactivateDelegate(Pvw);
             }
         }
 
-        public void WorkbookAfterSave(Workbook a, bool b)
+        public void WorkbookAfterSave(Workbook Wb, bool Success)
         {
             if (m_WorkbookAfterSaveDelegate != null)
             {
-                m_WorkbookAfterSaveDelegate(a, b);
+                m_WorkbookAfterSaveDelegate(Wb, Success);
             }
         }
 
-        public void WorkbookNewChart(Workbook a, Chart b)
+        public void WorkbookNewChart(Workbook Wb, Chart Ch)
         {
             if (m_WorkbookNewChartDelegate != null)
             {
-                m_WorkbookNewChartDelegate(a, b);
+                m_WorkbookNewChartDelegate(Wb, Ch);
             }
         }
 
-        public void SheetLensGalleryRenderComplete(object a)
+        public void SheetLensGalleryRenderComplete(object Sh)
         {
             if (m_SheetLensGalleryRenderCompleteDelegate != null)
             {
-                m_SheetLensGalleryRenderCompleteDelegate(a);
+                m_SheetLensGalleryRenderCompleteDelegate(Sh);
             }
         }
 
-        public void SheetTableUpdate(object a, TableObject b)
+        public void SheetTableUpdate(object Sh, TableObject Target)
         {
             if (m_SheetTableUpdateDelegate != null)
             {
-                m_SheetTableUpdateDelegate(a, b);
+                m_SheetTableUpdateDelegate(Sh, Target);
             }
         }
 
-        public void WorkbookModelChange(Workbook a, ModelChanges b)
+        public void WorkbookModelChange(Workbook Wb, ModelChanges Changes)
         {
             if (m_WorkbookModelChangeDelegate != null)
             {
-                m_WorkbookModelChangeDelegate(a, b);
+                m_WorkbookModelChangeDelegate(Wb, Changes);
             }
         }
 
-        public void SheetBeforeDelete(object a)
+        public void SheetBeforeDelete(object Sh)
         {
             if (m_SheetBeforeDeleteDelegate != null)
             {
-                m_SheetBeforeDeleteDelegate(a);
+                m_SheetBeforeDeleteDelegate(Sh);
             }
         }
 
-        public void WorkbookBeforeRemoteChange(Workbook a)
+        public void WorkbookBeforeRemoteChange(Workbook Wb)
         {
             if (m_WorkbookBeforeRemoteChangeDelegate != null)
             {
-                m_WorkbookBeforeRemoteChangeDelegate(a);
+                m_WorkbookBeforeRemoteChangeDelegate(Wb);
             }
         }
 
-        public void WorkbookAfterRemoteChange(Workbook a)
+        public void WorkbookAfterRemoteChange(Workbook Wb)
         {
             if (m_WorkbookAfterRemoteChangeDelegate != null)
             {
-                m_WorkbookAfterRemoteChangeDelegate(a);
+                m_WorkbookAfterRemoteChangeDelegate(Wb);
             }
         }
 
-        public void RemoteSheetChange(object a, Range b)
+        public void RemoteSheetChange(object Sh, Range Target)
         {
             if (m_RemoteSheetChangeDelegate != null)
             {
-                m_RemoteSheetChangeDelegate(a, b);
+                m_RemoteSheetChangeDelegate(Sh, Target);
             }
         }
 
-        public void RemoteWorkbookNewSheet(Workbook a, object b)
+        public void RemoteWorkbookNewSheet(Workbook Wb, object Sh)
         {
             if (m_RemoteWorkbookNewSheetDelegate != null)
             {
-                m_RemoteWorkbookNewSheetDelegate(a, b);
+                m_RemoteWorkbookNewSheetDelegate(Wb, Sh);
             }
         }
 
-        public void RemoteWorkbookNewChart(Workbook a, Chart b)
+        public void RemoteWorkbookNewChart(Workbook Wb, Chart Ch)
         {
             if (m_RemoteWorkbookNewChartDelegate != null)
             {
-                m_RemoteWorkbookNewChartDelegate(a, b);
+                m_RemoteWorkbookNewChartDelegate(Wb, Ch);
             }
         }
 
-        public void RemoteSheetBeforeDelete(object a)
+        public void RemoteSheetBeforeDelete(object Sh)
         {
             if (m_RemoteSheetBeforeDeleteDelegate != null)
             {
-                m_RemoteSheetBeforeDeleteDelegate(a);
+                m_RemoteSheetBeforeDeleteDelegate(Sh);
             }
         }
 
-        public void RemoteSheetPivotTableUpdate(object a, PivotTable b)
+        public void RemoteSheetPivotTableUpdate(object Sh, PivotTable Target)
         {
             if (m_RemoteSheetPivotTableUpdateDelegate != null)
             {
-                m_RemoteSheetPivotTableUpdateDelegate(a, b);
+                m_RemoteSheetPivotTableUpdateDelegate(Sh, Target);
             }
         }
 
-        public void NewWorkbook(Workbook a)
+        public void NewWorkbook(Workbook Wb)
         {
             if (m_NewWorkbookDelegate != null)
             {
-                m_NewWorkbookDelegate(a);
+                m_NewWorkbookDelegate(Wb);
             }
         }
 
-        public void SheetSelectionChange(object a, Range b)
+        public void SheetSelectionChange(object Sh, Range Target)
         {
             if (m_SheetSelectionChangeDelegate != null)
             {
-                m_SheetSelectionChangeDelegate(a, b);
+                m_SheetSelectionChangeDelegate(Sh, Target);
             }
         }
 
-        public void SheetBeforeDoubleClick(object a, Range b, ref bool c)
+        public void SheetBeforeDoubleClick(object Sh, Range Target, ref bool Cancel)
         {
             if (m_SheetBeforeDoubleClickDelegate != null)
             {
-                m_SheetBeforeDoubleClickDelegate(a, b, ref c);
+                m_SheetBeforeDoubleClickDelegate(Sh, Target, ref Cancel);
             }
         }
 
-        public void SheetBeforeRightClick(object a, Range b, ref bool c)
+        public void SheetBeforeRightClick(object Sh, Range Target, ref bool Cancel)
         {
             if (m_SheetBeforeRightClickDelegate != null)
             {
-                m_SheetBeforeRightClickDelegate(a, b, ref c);
+                m_SheetBeforeRightClickDelegate(Sh, Target, ref Cancel);
             }
         }
 
-        public void SheetActivate(object a)
+        public void SheetActivate(object Sh)
         {
             if (m_SheetActivateDelegate != null)
             {
-                m_SheetActivateDelegate(a);
+                m_SheetActivateDelegate(Sh);
             }
         }
 
-        public void SheetDeactivate(object a)
+        public void SheetDeactivate(object Sh)
         {
             if (m_SheetDeactivateDelegate != null)
             {
-                m_SheetDeactivateDelegate(a);
+                m_SheetDeactivateDelegate(Sh);
             }
         }
 
-        public void SheetCalculate(object a)
+        public void SheetCalculate(object Sh)
         {
             if (m_SheetCalculateDelegate != null)
             {
-                m_SheetCalculateDelegate(a);
+                m_SheetCalculateDelegate(Sh);
             }
         }
 
-        public void SheetChange(object a, Range b)
+        public void SheetChange(object Sh, Range Target)
         {
             if (m_SheetChangeDelegate != null)
             {
-                m_SheetChangeDelegate(a, b);
+                m_SheetChangeDelegate(Sh, Target);
             }
         }
 
-        public void WorkbookOpen(Workbook a)
+        public void WorkbookOpen(Workbook Wb)
         {
             if (m_WorkbookOpenDelegate != null)
             {
-                m_WorkbookOpenDelegate(a);
+                m_WorkbookOpenDelegate(Wb);
             }
         }
 
-        public void WorkbookActivate(Workbook a)
+        public void WorkbookActivate(Workbook Wb)
         {
             if (m_WorkbookActivateDelegate != null)
             {
-                m_WorkbookActivateDelegate(a);
+                m_WorkbookActivateDelegate(Wb);
             }
         }
 
-        public void WorkbookDeactivate(Workbook a)
+        public void WorkbookDeactivate(Workbook Wb)
         {
             if (m_WorkbookDeactivateDelegate != null)
             {
-                m_WorkbookDeactivateDelegate(a);
+                m_WorkbookDeactivateDelegate(Wb);
             }
         }
 
-        public void WorkbookBeforeClose(Workbook a, ref bool b)
+        public void WorkbookBeforeClose(Workbook Wb, ref bool Cancel)
         {
             if (m_WorkbookBeforeCloseDelegate != null)
             {
-                m_WorkbookBeforeCloseDelegate(a, ref b);
+                m_WorkbookBeforeCloseDelegate(Wb, ref Cancel);
             }
         }
 
-        public void WorkbookBeforeSave(Workbook a, bool b, ref bool c)
+        public void WorkbookBeforeSave(Workbook Wb, bool SaveAsUI, ref bool Cancel)
         {
             if (m_WorkbookBeforeSaveDelegate != null)
             {
-                m_WorkbookBeforeSaveDelegate(a, b, ref c);
+                m_WorkbookBeforeSaveDelegate(Wb, SaveAsUI, ref Cancel);
             }
         }
 
-        public void WorkbookBeforePrint(Workbook a, ref bool b)
+        public void WorkbookBeforePrint(Workbook Wb, ref bool Cancel)
         {
             if (m_WorkbookBeforePrintDelegate != null)
             {
-                m_WorkbookBeforePrintDelegate(a, ref b);
+                m_WorkbookBeforePrintDelegate(Wb, ref Cancel);
             }
         }
 
-        public void WorkbookNewSheet(Workbook a, object b)
+        public void WorkbookNewSheet(Workbook Wb, object Sh)
         {
             if (m_WorkbookNewSheetDelegate != null)
             {
-                m_WorkbookNewSheetDelegate(a, b);
+                m_WorkbookNewSheetDelegate(Wb, Sh);
             }
         }
 
-        public void WorkbookAddinInstall(Workbook a)
+        public void WorkbookAddinInstall(Workbook Wb)
         {
             if (m_WorkbookAddinInstallDelegate != null)
             {
-                m_WorkbookAddinInstallDelegate(a);
+                m_WorkbookAddinInstallDelegate(Wb);
             }
         }
 
-        public void WorkbookAddinUninstall(Workbook a)
+        public void WorkbookAddinUninstall(Workbook Wb)
         {
             if (m_WorkbookAddinUninstallDelegate != null)
             {
-                m_WorkbookAddinUninstallDelegate(a);
+                m_WorkbookAddinUninstallDelegate(Wb);
             }
         }
 
-        public void WindowResize(Workbook a, Window b)
+        public void WindowResize(Workbook Wb, Window Wn)
         {
             if (m_WindowResizeDelegate != null)
             {
-                m_WindowResizeDelegate(a, b);
+                m_WindowResizeDelegate(Wb, Wn);
             }
         }
 
-        public void WindowActivate(Workbook a, Window b)
+        public void WindowActivate(Workbook Wb, Window Wn)
         {
             if (m_WindowActivateDelegate != null)
             {
-                m_WindowActivateDelegate(a, b);
+                m_WindowActivateDelegate(Wb, Wn);
             }
         }
 
-        public void WindowDeactivate(Workbook a, Window b)
+        public void WindowDeactivate(Workbook Wb, Window Wn)
         {
             if (m_WindowDeactivateDelegate != null)
             {
-                m_WindowDeactivateDelegate(a, b);
+                m_WindowDeactivateDelegate(Wb, Wn);
             }
         }
 
-        public void SheetFollowHyperlink(object a, Hyperlink b)
+        public void SheetFollowHyperlink(object Sh, Hyperlink Target)
         {
             if (m_SheetFollowHyperlinkDelegate != null)
             {
-                m_SheetFollowHyperlinkDelegate(a, b);
+                m_SheetFollowHyperlinkDelegate(Sh, Target);
             }
         }
 
-        public void SheetPivotTableUpdate(object a, PivotTable b)
+        public void SheetPivotTableUpdate(object Sh, PivotTable Target)
         {
             if (m_SheetPivotTableUpdateDelegate != null)
             {
-                m_SheetPivotTableUpdateDelegate(a, b);
+                m_SheetPivotTableUpdateDelegate(Sh, Target);
             }
         }
 
-        public void WorkbookPivotTableCloseConnection(Workbook a, PivotTable b)
+        public void WorkbookPivotTableCloseConnection(Workbook Wb, PivotTable Target)
         {
             if (m_WorkbookPivotTableCloseConnectionDelegate != null)
             {
-                m_WorkbookPivotTableCloseConnectionDelegate(a, b);
+                m_WorkbookPivotTableCloseConnectionDelegate(Wb, Target);
             }
         }
 
-        public void WorkbookPivotTableOpenConnection(Workbook a, PivotTable b)
+        public void WorkbookPivotTableOpenConnection(Workbook Wb, PivotTable Target)
         {
             if (m_WorkbookPivotTableOpenConnectionDelegate != null)
             {
-                m_WorkbookPivotTableOpenConnectionDelegate(a, b);
+                m_WorkbookPivotTableOpenConnectionDelegate(Wb, Target);
             }
         }
 
-        public void WorkbookSync(Workbook a, int b)
+        public void WorkbookSync(Workbook Wb, int SyncEventType)
         {
             if (m_WorkbookSyncDelegate != null)
             {
-                m_WorkbookSyncDelegate(a, b);
+                m_WorkbookSyncDelegate(Wb, SyncEventType);
             }
         }
 
-        public void WorkbookBeforeXmlImport(Workbook a, XmlMap b, string c, bool d, ref bool e)
+        public void WorkbookBeforeXmlImport(Workbook Wb, XmlMap Map, string Url, bool IsRefresh, ref bool Cancel)
         {
             if (m_WorkbookBeforeXmlImportDelegate != null)
             {
-                m_WorkbookBeforeXmlImportDelegate(a, b, c, d, ref e);
+                m_WorkbookBeforeXmlImportDelegate(Wb, Map, Url, IsRefresh, ref Cancel);
             }
         }
 
-        public void WorkbookAfterXmlImport(Workbook a, XmlMap b, bool c, int d)
+        public void WorkbookAfterXmlImport(Workbook Wb, XmlMap Map, bool IsRefresh, int Result)
         {
             if (m_WorkbookAfterXmlImportDelegate != null)
             {
-                m_WorkbookAfterXmlImportDelegate(a, b, c, d);
+                m_WorkbookAfterXmlImportDelegate(Wb, Map, IsRefresh, Result);
             }
         }
 
-        public void WorkbookBeforeXmlExport(Workbook a, XmlMap b, string c, ref bool d)
+        public void WorkbookBeforeXmlExport(Workbook Wb, XmlMap Map, string Url, ref bool Cancel)
         {
             if (m_WorkbookBeforeXmlExportDelegate != null)
             {
-                m_WorkbookBeforeXmlExportDelegate(a, b, c, ref d);
+                m_WorkbookBeforeXmlExportDelegate(Wb, Map, Url, ref Cancel);
             }
         }
 
-        public void WorkbookAfterXmlExport(Workbook a, XmlMap b, string c, int d)
+        public void WorkbookAfterXmlExport(Workbook Wb, XmlMap Map, string Url, int Result)
         {
             if (m_WorkbookAfterXmlExportDelegate != null)
             {
-                m_WorkbookAfterXmlExportDelegate(a, b, c, d);
+                m_WorkbookAfterXmlExportDelegate(Wb, Map, Url, Result);
             }
         }
 
-        public void WorkbookRowsetComplete(Workbook a, string b, string c, bool d)
+        public void WorkbookRowsetComplete(Workbook Wb, string Description, string Sheet, bool Success)
         {
             if (m_WorkbookRowsetCompleteDelegate != null)
             {
-                m_WorkbookRowsetCompleteDelegate(a, b, c, d);
+                m_WorkbookRowsetCompleteDelegate(Wb, Description, Sheet, Success);
             }
         }
 
@@ -676,11 +676,11 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void SheetPivotTableAfterValueChange(object a, PivotTable b, Range c)
+        public void SheetPivotTableAfterValueChange(object Sh, PivotTable TargetPivotTable, Range TargetRange)
         {
             if (m_SheetPivotTableAfterValueChangeDelegate != null)
             {
-                m_SheetPivotTableAfterValueChangeDelegate(a, b, c);
+                m_SheetPivotTableAfterValueChangeDelegate(Sh, TargetPivotTable, TargetRange);
             }
         }
     }

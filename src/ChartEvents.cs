@@ -120,35 +120,35 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void MouseDown(int a, int b, int c, int d)
+        public void MouseDown(int Button, int Shift, int x, int y)
         {
             if (m_MouseDownDelegate != null)
             {
-                m_MouseDownDelegate(a, b, c, d);
+                m_MouseDownDelegate(Button, Shift, x, y);
             }
         }
 
-        public void MouseUp(int a, int b, int c, int d)
+        public void MouseUp(int Button, int Shift, int x, int y)
         {
             if (m_MouseUpDelegate != null)
             {
-                m_MouseUpDelegate(a, b, c, d);
+                m_MouseUpDelegate(Button, Shift, x, y);
             }
         }
 
-        public void MouseMove(int a, int b, int c, int d)
+        public void MouseMove(int Button, int Shift, int x, int y)
         {
             if (m_MouseMoveDelegate != null)
             {
-                m_MouseMoveDelegate(a, b, c, d);
+                m_MouseMoveDelegate(Button, Shift, x, y);
             }
         }
 
-        public void BeforeRightClick(ref bool a)
+        public void BeforeRightClick(ref bool Cancel)
         {
             if (m_BeforeRightClickDelegate != null)
             {
-                m_BeforeRightClickDelegate(ref a);
+                m_BeforeRightClickDelegate(ref Cancel);
             }
         }
 
@@ -168,27 +168,27 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void BeforeDoubleClick(int a, int b, int c, ref bool d)
+        public void BeforeDoubleClick(int ElementID, int Arg1, int Arg2, ref bool Cancel)
         {
             if (m_BeforeDoubleClickDelegate != null)
             {
-                m_BeforeDoubleClickDelegate(a, b, c, ref d);
+                m_BeforeDoubleClickDelegate(ElementID, Arg1, Arg2, ref Cancel);
             }
         }
 
-        public void Select(int a, int b, int c)
+        public void Select(int ElementID, int Arg1, int Arg2)
         {
             if (m_SelectDelegate != null)
             {
-                m_SelectDelegate(a, b, c);
+                m_SelectDelegate(ElementID, Arg1, Arg2);
             }
         }
 
-        public void SeriesChange(int a, int b)
+        public void SeriesChange(int SeriesIndex, int PointIndex)
         {
             if (m_SeriesChangeDelegate != null)
             {
-                m_SeriesChangeDelegate(a, b);
+                m_SeriesChangeDelegate(SeriesIndex, PointIndex);
             }
         }
 
@@ -208,11 +208,11 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void RemoteSeriesChange(int a, int b)
+        public void RemoteSeriesChange(int SeriesIndex, int PointIndex)
         {
             if (m_RemoteSeriesChangeDelegate != null)
             {
-                m_RemoteSeriesChangeDelegate(a, b);
+                m_RemoteSeriesChangeDelegate(SeriesIndex, PointIndex);
             }
         }
     }

@@ -150,11 +150,11 @@ namespace Microsoft.Office.Interop.Excel
         /// Each callback forwards only when its delegate is set. Events this sink was not
         /// registered for are dropped silently.
         /// </summary>
-        public void SelectionChange(Range a)
+        public void SelectionChange(Range Target)
         {
             if (m_SelectionChangeDelegate != null)
             {
-                m_SelectionChangeDelegate(a);
+                m_SelectionChangeDelegate(Target);
             }
         }
 
@@ -162,19 +162,19 @@ namespace Microsoft.Office.Interop.Excel
         /// The flag is passed by ref, so a value the handler sets flows back to the caller of the
         /// event.
         /// </summary>
-        public void BeforeDoubleClick(Range a, ref bool b)
+        public void BeforeDoubleClick(Range Target, ref bool Cancel)
         {
             if (m_BeforeDoubleClickDelegate != null)
             {
-                m_BeforeDoubleClickDelegate(a, ref b);
+                m_BeforeDoubleClickDelegate(Target, ref Cancel);
             }
         }
 
-        public void BeforeRightClick(Range a, ref bool b)
+        public void BeforeRightClick(Range Target, ref bool Cancel)
         {
             if (m_BeforeRightClickDelegate != null)
             {
-                m_BeforeRightClickDelegate(a, ref b);
+                m_BeforeRightClickDelegate(Target, ref Cancel);
             }
         }
 
@@ -202,35 +202,35 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void Change(Range a)
+        public void Change(Range Target)
         {
             if (m_ChangeDelegate != null)
             {
-                m_ChangeDelegate(a);
+                m_ChangeDelegate(Target);
             }
         }
 
-        public void FollowHyperlink(Hyperlink a)
+        public void FollowHyperlink(Hyperlink Target)
         {
             if (m_FollowHyperlinkDelegate != null)
             {
-                m_FollowHyperlinkDelegate(a);
+                m_FollowHyperlinkDelegate(Target);
             }
         }
 
-        public void PivotTableUpdate(PivotTable a)
+        public void PivotTableUpdate(PivotTable Target)
         {
             if (m_PivotTableUpdateDelegate != null)
             {
-                m_PivotTableUpdateDelegate(a);
+                m_PivotTableUpdateDelegate(Target);
             }
         }
 
-        public void PivotTableAfterValueChange(PivotTable a, Range b)
+        public void PivotTableAfterValueChange(PivotTable TargetPivotTable, Range TargetRange)
         {
             if (m_PivotTableAfterValueChangeDelegate != null)
             {
-                m_PivotTableAfterValueChangeDelegate(a, b);
+                m_PivotTableAfterValueChangeDelegate(TargetPivotTable, TargetRange);
             }
         }
 
@@ -238,35 +238,35 @@ namespace Microsoft.Office.Interop.Excel
         /// The ref flag is handed straight to the handler, so whatever it leaves there is what the
         /// caller sees.
         /// </summary>
-        public void PivotTableBeforeAllocateChanges(PivotTable a, int b, int c, ref bool d)
+        public void PivotTableBeforeAllocateChanges(PivotTable TargetPivotTable, int ValueChangeStart, int ValueChangeEnd, ref bool Cancel)
         {
             if (m_PivotTableBeforeAllocateChangesDelegate != null)
             {
-                m_PivotTableBeforeAllocateChangesDelegate(a, b, c, ref d);
+                m_PivotTableBeforeAllocateChangesDelegate(TargetPivotTable, ValueChangeStart, ValueChangeEnd, ref Cancel);
             }
         }
 
-        public void PivotTableBeforeCommitChanges(PivotTable a, int b, int c, ref bool d)
+        public void PivotTableBeforeCommitChanges(PivotTable TargetPivotTable, int ValueChangeStart, int ValueChangeEnd, ref bool Cancel)
         {
             if (m_PivotTableBeforeCommitChangesDelegate != null)
             {
-                m_PivotTableBeforeCommitChangesDelegate(a, b, c, ref d);
+                m_PivotTableBeforeCommitChangesDelegate(TargetPivotTable, ValueChangeStart, ValueChangeEnd, ref Cancel);
             }
         }
 
-        public void PivotTableBeforeDiscardChanges(PivotTable a, int b, int c)
+        public void PivotTableBeforeDiscardChanges(PivotTable TargetPivotTable, int ValueChangeStart, int ValueChangeEnd)
         {
             if (m_PivotTableBeforeDiscardChangesDelegate != null)
             {
-                m_PivotTableBeforeDiscardChangesDelegate(a, b, c);
+                m_PivotTableBeforeDiscardChangesDelegate(TargetPivotTable, ValueChangeStart, ValueChangeEnd);
             }
         }
 
-        public void PivotTableChangeSync(PivotTable a)
+        public void PivotTableChangeSync(PivotTable Target)
         {
             if (m_PivotTableChangeSyncDelegate != null)
             {
-                m_PivotTableChangeSyncDelegate(a);
+                m_PivotTableChangeSyncDelegate(Target);
             }
         }
 
@@ -278,11 +278,11 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void TableUpdate(TableObject a)
+        public void TableUpdate(TableObject Target)
         {
             if (m_TableUpdateDelegate != null)
             {
-                m_TableUpdateDelegate(a);
+                m_TableUpdateDelegate(Target);
             }
         }
 
@@ -294,11 +294,11 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void RemoteChange(Range a)
+        public void RemoteChange(Range Target)
         {
             if (m_RemoteChangeDelegate != null)
             {
-                m_RemoteChangeDelegate(a);
+                m_RemoteChangeDelegate(Target);
             }
         }
 
@@ -310,19 +310,19 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void RemotePivotTableUpdate(PivotTable a)
+        public void RemotePivotTableUpdate(PivotTable Target)
         {
             if (m_RemotePivotTableUpdateDelegate != null)
             {
-                m_RemotePivotTableUpdateDelegate(a);
+                m_RemotePivotTableUpdateDelegate(Target);
             }
         }
 
-        public void RemotePivotTableChangeSync(PivotTable a)
+        public void RemotePivotTableChangeSync(PivotTable Target)
         {
             if (m_RemotePivotTableChangeSyncDelegate != null)
             {
-                m_RemotePivotTableChangeSyncDelegate(a);
+                m_RemotePivotTableChangeSyncDelegate(Target);
             }
         }
     }

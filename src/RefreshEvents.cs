@@ -44,19 +44,19 @@ namespace Microsoft.Office.Interop.Excel
         {
         }
 
-        public void AfterRefresh(bool a)
+        public void AfterRefresh(bool Success)
         {
             if (m_AfterRefreshDelegate != null)
             {
-                m_AfterRefreshDelegate(a);
+                m_AfterRefreshDelegate(Success);
             }
         }
 
-        public void BeforeRefresh(ref bool a)
+        public void BeforeRefresh(ref bool Cancel)
         {
             if (m_BeforeRefreshDelegate != null)
             {
-                m_BeforeRefreshDelegate(ref a);
+                m_BeforeRefreshDelegate(ref Cancel);
             }
         }
     }

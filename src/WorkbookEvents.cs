@@ -228,67 +228,67 @@ namespace Microsoft.Office.Interop.Excel
         {
         }
 
-        public void SheetPivotTableBeforeDiscardChanges(object a, PivotTable b, int c, int d)
+        public void SheetPivotTableBeforeDiscardChanges(object Sh, PivotTable TargetPivotTable, int ValueChangeStart, int ValueChangeEnd)
         {
             if (m_SheetPivotTableBeforeDiscardChangesDelegate != null)
             {
-                m_SheetPivotTableBeforeDiscardChangesDelegate(a, b, c, d);
+                m_SheetPivotTableBeforeDiscardChangesDelegate(Sh, TargetPivotTable, ValueChangeStart, ValueChangeEnd);
             }
         }
 
-        public void SheetPivotTableChangeSync(object a, PivotTable b)
+        public void SheetPivotTableChangeSync(object Sh, PivotTable Target)
         {
             if (m_SheetPivotTableChangeSyncDelegate != null)
             {
-                m_SheetPivotTableChangeSyncDelegate(a, b);
+                m_SheetPivotTableChangeSyncDelegate(Sh, Target);
             }
         }
 
-        public void AfterSave(bool a)
+        public void AfterSave(bool Success)
         {
             if (m_AfterSaveDelegate != null)
             {
-                m_AfterSaveDelegate(a);
+                m_AfterSaveDelegate(Success);
             }
         }
 
-        public void NewChart(Chart a)
+        public void NewChart(Chart Ch)
         {
             if (m_NewChartDelegate != null)
             {
-                m_NewChartDelegate(a);
+                m_NewChartDelegate(Ch);
             }
         }
 
-        public void SheetLensGalleryRenderComplete(object a)
+        public void SheetLensGalleryRenderComplete(object Sh)
         {
             if (m_SheetLensGalleryRenderCompleteDelegate != null)
             {
-                m_SheetLensGalleryRenderCompleteDelegate(a);
+                m_SheetLensGalleryRenderCompleteDelegate(Sh);
             }
         }
 
-        public void SheetTableUpdate(object a, TableObject b)
+        public void SheetTableUpdate(object Sh, TableObject Target)
         {
             if (m_SheetTableUpdateDelegate != null)
             {
-                m_SheetTableUpdateDelegate(a, b);
+                m_SheetTableUpdateDelegate(Sh, Target);
             }
         }
 
-        public void ModelChange(ModelChanges a)
+        public void ModelChange(ModelChanges Changes)
         {
             if (m_ModelChangeDelegate != null)
             {
-                m_ModelChangeDelegate(a);
+                m_ModelChangeDelegate(Changes);
             }
         }
 
-        public void SheetBeforeDelete(object a)
+        public void SheetBeforeDelete(object Sh)
         {
             if (m_SheetBeforeDeleteDelegate != null)
             {
-                m_SheetBeforeDeleteDelegate(a);
+                m_SheetBeforeDeleteDelegate(Sh);
             }
         }
 
@@ -308,51 +308,51 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void RemoteSheetChange(object a, Range b)
+        public void RemoteSheetChange(object Sh, Range Target)
         {
             if (m_RemoteSheetChangeDelegate != null)
             {
-                m_RemoteSheetChangeDelegate(a, b);
+                m_RemoteSheetChangeDelegate(Sh, Target);
             }
         }
 
-        public void RemoteNewSheet(object a)
+        public void RemoteNewSheet(object Sh)
         {
             if (m_RemoteNewSheetDelegate != null)
             {
-                m_RemoteNewSheetDelegate(a);
+                m_RemoteNewSheetDelegate(Sh);
             }
         }
 
-        public void RemoteNewChart(Chart a)
+        public void RemoteNewChart(Chart Ch)
         {
             if (m_RemoteNewChartDelegate != null)
             {
-                m_RemoteNewChartDelegate(a);
+                m_RemoteNewChartDelegate(Ch);
             }
         }
 
-        public void RemoteSheetBeforeDelete(object a)
+        public void RemoteSheetBeforeDelete(object Sh)
         {
             if (m_RemoteSheetBeforeDeleteDelegate != null)
             {
-                m_RemoteSheetBeforeDeleteDelegate(a);
+                m_RemoteSheetBeforeDeleteDelegate(Sh);
             }
         }
 
-        public void RemoteSheetPivotTableUpdate(object a, PivotTable b)
+        public void RemoteSheetPivotTableUpdate(object Sh, PivotTable Target)
         {
             if (m_RemoteSheetPivotTableUpdateDelegate != null)
             {
-                m_RemoteSheetPivotTableUpdateDelegate(a, b);
+                m_RemoteSheetPivotTableUpdateDelegate(Sh, Target);
             }
         }
 
-        public void RemoteSheetPivotTableChangeSync(object a, PivotTable b)
+        public void RemoteSheetPivotTableChangeSync(object Sh, PivotTable Target)
         {
             if (m_RemoteSheetPivotTableChangeSyncDelegate != null)
             {
-                m_RemoteSheetPivotTableChangeSyncDelegate(a, b);
+                m_RemoteSheetPivotTableChangeSyncDelegate(Sh, Target);
             }
         }
 
@@ -380,35 +380,35 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void BeforeClose(ref bool a)
+        public void BeforeClose(ref bool Cancel)
         {
             if (m_BeforeCloseDelegate != null)
             {
-                m_BeforeCloseDelegate(ref a);
+                m_BeforeCloseDelegate(ref Cancel);
             }
         }
 
-        public void BeforeSave(bool a, ref bool b)
+        public void BeforeSave(bool SaveAsUI, ref bool Cancel)
         {
             if (m_BeforeSaveDelegate != null)
             {
-                m_BeforeSaveDelegate(a, ref b);
+                m_BeforeSaveDelegate(SaveAsUI, ref Cancel);
             }
         }
 
-        public void BeforePrint(ref bool a)
+        public void BeforePrint(ref bool Cancel)
         {
             if (m_BeforePrintDelegate != null)
             {
-                m_BeforePrintDelegate(ref a);
+                m_BeforePrintDelegate(ref Cancel);
             }
         }
 
-        public void NewSheet(object a)
+        public void NewSheet(object Sh)
         {
             if (m_NewSheetDelegate != null)
             {
-                m_NewSheetDelegate(a);
+                m_NewSheetDelegate(Sh);
             }
         }
 
@@ -428,187 +428,187 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public void WindowResize(Window a)
+        public void WindowResize(Window Wn)
         {
             if (m_WindowResizeDelegate != null)
             {
-                m_WindowResizeDelegate(a);
+                m_WindowResizeDelegate(Wn);
             }
         }
 
-        public void WindowActivate(Window a)
+        public void WindowActivate(Window Wn)
         {
             if (m_WindowActivateDelegate != null)
             {
-                m_WindowActivateDelegate(a);
+                m_WindowActivateDelegate(Wn);
             }
         }
 
-        public void WindowDeactivate(Window a)
+        public void WindowDeactivate(Window Wn)
         {
             if (m_WindowDeactivateDelegate != null)
             {
-                m_WindowDeactivateDelegate(a);
+                m_WindowDeactivateDelegate(Wn);
             }
         }
 
-        public void SheetSelectionChange(object a, Range b)
+        public void SheetSelectionChange(object Sh, Range Target)
         {
             if (m_SheetSelectionChangeDelegate != null)
             {
-                m_SheetSelectionChangeDelegate(a, b);
+                m_SheetSelectionChangeDelegate(Sh, Target);
             }
         }
 
-        public void SheetBeforeDoubleClick(object a, Range b, ref bool c)
+        public void SheetBeforeDoubleClick(object Sh, Range Target, ref bool Cancel)
         {
             if (m_SheetBeforeDoubleClickDelegate != null)
             {
-                m_SheetBeforeDoubleClickDelegate(a, b, ref c);
+                m_SheetBeforeDoubleClickDelegate(Sh, Target, ref Cancel);
             }
         }
 
-        public void SheetBeforeRightClick(object a, Range b, ref bool c)
+        public void SheetBeforeRightClick(object Sh, Range Target, ref bool Cancel)
         {
             if (m_SheetBeforeRightClickDelegate != null)
             {
-                m_SheetBeforeRightClickDelegate(a, b, ref c);
+                m_SheetBeforeRightClickDelegate(Sh, Target, ref Cancel);
             }
         }
 
-        public void SheetActivate(object a)
+        public void SheetActivate(object Sh)
         {
             if (m_SheetActivateDelegate != null)
             {
-                m_SheetActivateDelegate(a);
+                m_SheetActivateDelegate(Sh);
             }
         }
 
-        public void SheetDeactivate(object a)
+        public void SheetDeactivate(object Sh)
         {
             if (m_SheetDeactivateDelegate != null)
             {
-                m_SheetDeactivateDelegate(a);
+                m_SheetDeactivateDelegate(Sh);
             }
         }
 
-        public void SheetCalculate(object a)
+        public void SheetCalculate(object Sh)
         {
             if (m_SheetCalculateDelegate != null)
             {
-                m_SheetCalculateDelegate(a);
+                m_SheetCalculateDelegate(Sh);
             }
         }
 
-        public void SheetChange(object a, Range b)
+        public void SheetChange(object Sh, Range Target)
         {
             if (m_SheetChangeDelegate != null)
             {
-                m_SheetChangeDelegate(a, b);
+                m_SheetChangeDelegate(Sh, Target);
             }
         }
 
-        public void SheetFollowHyperlink(object a, Hyperlink b)
+        public void SheetFollowHyperlink(object Sh, Hyperlink Target)
         {
             if (m_SheetFollowHyperlinkDelegate != null)
             {
-                m_SheetFollowHyperlinkDelegate(a, b);
+                m_SheetFollowHyperlinkDelegate(Sh, Target);
             }
         }
 
-        public void SheetPivotTableUpdate(object a, PivotTable b)
+        public void SheetPivotTableUpdate(object Sh, PivotTable Target)
         {
             if (m_SheetPivotTableUpdateDelegate != null)
             {
-                m_SheetPivotTableUpdateDelegate(a, b);
+                m_SheetPivotTableUpdateDelegate(Sh, Target);
             }
         }
 
-        public void PivotTableCloseConnection(PivotTable a)
+        public void PivotTableCloseConnection(PivotTable Target)
         {
             if (m_PivotTableCloseConnectionDelegate != null)
             {
-                m_PivotTableCloseConnectionDelegate(a);
+                m_PivotTableCloseConnectionDelegate(Target);
             }
         }
 
-        public void PivotTableOpenConnection(PivotTable a)
+        public void PivotTableOpenConnection(PivotTable Target)
         {
             if (m_PivotTableOpenConnectionDelegate != null)
             {
-                m_PivotTableOpenConnectionDelegate(a);
+                m_PivotTableOpenConnectionDelegate(Target);
             }
         }
 
-        public void Sync(int a)
+        public void Sync(int SyncEventType)
         {
             if (m_SyncDelegate != null)
             {
-                m_SyncDelegate(a);
+                m_SyncDelegate(SyncEventType);
             }
         }
 
-        public void BeforeXmlImport(XmlMap a, string b, bool c, ref bool d)
+        public void BeforeXmlImport(XmlMap Map, string Url, bool IsRefresh, ref bool Cancel)
         {
             if (m_BeforeXmlImportDelegate != null)
             {
-                m_BeforeXmlImportDelegate(a, b, c, ref d);
+                m_BeforeXmlImportDelegate(Map, Url, IsRefresh, ref Cancel);
             }
         }
 
-        public void AfterXmlImport(XmlMap a, bool b, int c)
+        public void AfterXmlImport(XmlMap Map, bool IsRefresh, int Result)
         {
             if (m_AfterXmlImportDelegate != null)
             {
-                m_AfterXmlImportDelegate(a, b, c);
+                m_AfterXmlImportDelegate(Map, IsRefresh, Result);
             }
         }
 
-        public void BeforeXmlExport(XmlMap a, string b, ref bool c)
+        public void BeforeXmlExport(XmlMap Map, string Url, ref bool Cancel)
         {
             if (m_BeforeXmlExportDelegate != null)
             {
-                m_BeforeXmlExportDelegate(a, b, ref c);
+                m_BeforeXmlExportDelegate(Map, Url, ref Cancel);
             }
         }
 
-        public void AfterXmlExport(XmlMap a, string b, int c)
+        public void AfterXmlExport(XmlMap Map, string Url, int Result)
         {
             if (m_AfterXmlExportDelegate != null)
             {
-                m_AfterXmlExportDelegate(a, b, c);
+                m_AfterXmlExportDelegate(Map, Url, Result);
             }
         }
 
-        public void RowsetComplete(string a, string b, bool c)
+        public void RowsetComplete(string Description, string Sheet, bool Success)
         {
             if (m_RowsetCompleteDelegate != null)
             {
-                m_RowsetCompleteDelegate(a, b, c);
+                m_RowsetCompleteDelegate(Description, Sheet, Success);
             }
         }
 
-        public void SheetPivotTableAfterValueChange(object a, PivotTable b, Range c)
+        public void SheetPivotTableAfterValueChange(object Sh, PivotTable TargetPivotTable, Range TargetRange)
         {
             if (m_SheetPivotTableAfterValueChangeDelegate != null)
             {
-                m_SheetPivotTableAfterValueChangeDelegate(a, b, c);
+                m_SheetPivotTableAfterValueChangeDelegate(Sh, TargetPivotTable, TargetRange);
             }
         }
 
-        public void SheetPivotTableBeforeAllocateChanges(object a, PivotTable b, int c, int d, ref bool e)
+        public void SheetPivotTableBeforeAllocateChanges(object Sh, PivotTable TargetPivotTable, int ValueChangeStart, int ValueChangeEnd, ref bool Cancel)
         {
             if (m_SheetPivotTableBeforeAllocateChangesDelegate != null)
             {
-                m_SheetPivotTableBeforeAllocateChangesDelegate(a, b, c, d, ref e);
+                m_SheetPivotTableBeforeAllocateChangesDelegate(Sh, TargetPivotTable, ValueChangeStart, ValueChangeEnd, ref Cancel);
             }
         }
 
-        public void SheetPivotTableBeforeCommitChanges(object a, PivotTable b, int c, int d, ref bool e)
+        public void SheetPivotTableBeforeCommitChanges(object Sh, PivotTable TargetPivotTable, int ValueChangeStart, int ValueChangeEnd, ref bool Cancel)
         {
             if (m_SheetPivotTableBeforeCommitChangesDelegate != null)
             {
-                m_SheetPivotTableBeforeCommitChangesDelegate(a, b, c, d, ref e);
+                m_SheetPivotTableBeforeCommitChangesDelegate(Sh, TargetPivotTable, ValueChangeStart, ValueChangeEnd, ref Cancel);
             }
         }
     }
