@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Collections;
-using Microsoft.Office.Interop.Excel;
 
 namespace Microsoft.Office.Interop.Excel
 {
@@ -21,7 +20,7 @@ namespace Microsoft.Office.Interop.Excel
 			// exception. In that case m_ConnectionPoint stays null, no list is created, and the
 			// calling add ends before anything is advised.
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmpguid, out baseConnectionPoint);
-			this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) baseConnectionPoint;
+			this.m_ConnectionPoint = baseConnectionPoint;
 			// The list is only created here, right after the connection point is found, so after a
 			// successful Init both fields are set.
 			m_aEventSinkHelpers = new ArrayList();

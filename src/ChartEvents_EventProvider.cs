@@ -35,7 +35,7 @@ namespace Microsoft.Office.Interop.Excel
             // without this connection point throws here and leaves m_ConnectionPoint null, so the
             // next add repeats the lookup.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pConnectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pConnectionPoint;
+            m_ConnectionPoint = pConnectionPoint;
             // Every Init starts a new list. Init runs only after the previous list was set to null
             // by the last removal, or before any add.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -94,7 +94,7 @@ namespace Microsoft.Office.Interop.Excel
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
                         // Helpers created for other events have this field set to null and are
                         // skipped.
-                        if (helper.m_ActivateDelegate != null && helper.m_ActivateDelegate.Equals(handler) == true)
+                        if (helper.m_ActivateDelegate != null && helper.m_ActivateDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             // Disconnects only this sink. Other handlers keep their own
@@ -159,7 +159,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_DeactivateDelegate != null && helper.m_DeactivateDelegate.Equals(handler) == true)
+                        if (helper.m_DeactivateDelegate != null && helper.m_DeactivateDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -211,7 +211,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_ResizeDelegate != null && helper.m_ResizeDelegate.Equals(handler) == true)
+                        if (helper.m_ResizeDelegate != null && helper.m_ResizeDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -262,7 +262,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_MouseDownDelegate != null && helper.m_MouseDownDelegate.Equals(handler) == true)
+                        if (helper.m_MouseDownDelegate != null && helper.m_MouseDownDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -313,7 +313,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_MouseUpDelegate != null && helper.m_MouseUpDelegate.Equals(handler) == true)
+                        if (helper.m_MouseUpDelegate != null && helper.m_MouseUpDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -364,7 +364,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_MouseMoveDelegate != null && helper.m_MouseMoveDelegate.Equals(handler) == true)
+                        if (helper.m_MouseMoveDelegate != null && helper.m_MouseMoveDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -415,7 +415,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_BeforeRightClickDelegate != null && helper.m_BeforeRightClickDelegate.Equals(handler) == true)
+                        if (helper.m_BeforeRightClickDelegate != null && helper.m_BeforeRightClickDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -466,7 +466,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_DragPlotDelegate != null && helper.m_DragPlotDelegate.Equals(handler) == true)
+                        if (helper.m_DragPlotDelegate != null && helper.m_DragPlotDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -517,7 +517,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_DragOverDelegate != null && helper.m_DragOverDelegate.Equals(handler) == true)
+                        if (helper.m_DragOverDelegate != null && helper.m_DragOverDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -568,7 +568,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_BeforeDoubleClickDelegate != null && helper.m_BeforeDoubleClickDelegate.Equals(handler) == true)
+                        if (helper.m_BeforeDoubleClickDelegate != null && helper.m_BeforeDoubleClickDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -619,7 +619,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_SelectDelegate != null && helper.m_SelectDelegate.Equals(handler) == true)
+                        if (helper.m_SelectDelegate != null && helper.m_SelectDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -670,7 +670,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_SeriesChangeDelegate != null && helper.m_SeriesChangeDelegate.Equals(handler) == true)
+                        if (helper.m_SeriesChangeDelegate != null && helper.m_SeriesChangeDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -721,7 +721,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_CalculateDelegate != null && helper.m_CalculateDelegate.Equals(handler) == true)
+                        if (helper.m_CalculateDelegate != null && helper.m_CalculateDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -772,7 +772,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_RemoteResizeDelegate != null && helper.m_RemoteResizeDelegate.Equals(handler) == true)
+                        if (helper.m_RemoteResizeDelegate != null && helper.m_RemoteResizeDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -823,7 +823,7 @@ namespace Microsoft.Office.Interop.Excel
                     for (int i = 0; i < numEventSinks; i++)
                     {
                         ChartEvents_SinkHelper helper = (ChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (helper.m_RemoteSeriesChangeDelegate != null && helper.m_RemoteSeriesChangeDelegate.Equals(handler) == true)
+                        if (helper.m_RemoteSeriesChangeDelegate != null && helper.m_RemoteSeriesChangeDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);

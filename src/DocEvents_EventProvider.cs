@@ -32,11 +32,11 @@ namespace Microsoft.Office.Interop.Excel
    global::System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null ;
    // Interface ID of the outgoing event interface. FindConnectionPoint matches it against the
    // points the container offers.
-   global::System.Guid guid = new global::System.Guid ( new byte [] { (byte)17 , (byte)68 , (byte)2 , (byte)0 , (byte)0 , (byte)0 , (byte)0 , (byte)0 , (byte)192 , (byte)0 , (byte)0 , (byte)0 , (byte)0 , (byte)0 , (byte)0 , (byte)70 } ) ;
+   global::System.Guid guid = new global::System.Guid ( new byte [] { 17 , 68 , 2 , 0 , 0 , 0 , 0 , 0 , 192 , 0 , 0 , 0 , 0 , 0 , 0 , 70 } ) ;
    // A failing HRESULT here surfaces as an exception, so the add fails before any helper is
    // created or listed.
    m_ConnectionPointContainer . FindConnectionPoint ( ref guid , out pConnectionPoint ) ;
-   m_ConnectionPoint = (global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)pConnectionPoint ;
+   m_ConnectionPoint = pConnectionPoint ;
    m_aEventSinkHelpers = new global::System.Collections.ArrayList ( ) ;
   }
   /// <summary>

@@ -25,7 +25,7 @@ namespace Microsoft.Office.Interop.Excel
             IConnectionPoint tmpConnectionPoint = null;
             Guid IID_OLEObjectEvents = new Guid(0x00024410, 0x0000, 0x0000, 0xC0, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x46);
             m_ConnectionPointContainer.FindConnectionPoint(ref IID_OLEObjectEvents, out tmpConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tmpConnectionPoint;
+            m_ConnectionPoint = tmpConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -42,7 +42,7 @@ namespace Microsoft.Office.Interop.Excel
                 // Advise writes the cookie directly into the sink. The delegate is set only
                 // afterwards, so a callback arriving in between hits the null check and is
                 // skipped. If Advise throws, the sink is never added to the list.
-                m_ConnectionPoint.Advise((System.Object)eventSinkHelper, out eventSinkHelper.m_dwCookie);
+                m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_GotFocusDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -95,7 +95,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 if (m_ConnectionPoint == null) { Init(); }
                 OLEObjectEvents_SinkHelper eventSinkHelper = new OLEObjectEvents_SinkHelper();
-                m_ConnectionPoint.Advise((System.Object)eventSinkHelper, out eventSinkHelper.m_dwCookie);
+                m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_LostFocusDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(eventSinkHelper);
             }

@@ -106,12 +106,10 @@ namespace Microsoft.Office.Interop.Excel
 
         private void Init()
         {
-            Guid guid;
             IConnectionPoint point = null;
-            byte[] b = new byte[] { 0x1b, 0x44, 2, 0, 0, 0, 0, 0, 0xc0, 0, 0, 0, 0, 0, 0, 0x46 };
-            guid = new Guid(b);
+            Guid guid = new Guid(new byte[] { 0x1b, 0x44, 2, 0, 0, 0, 0, 0, 0xc0, 0, 0, 0, 0, 0, 0, 0x46 });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

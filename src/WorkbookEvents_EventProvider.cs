@@ -43,7 +43,7 @@ namespace Microsoft.Office.Interop.Excel
             // constructor. If the container has none for it, the COM error comes back through
             // interop as an exception, and m_ConnectionPoint stays null.
             m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out tmpConnectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmpConnectionPoint;
+            m_ConnectionPoint = tmpConnectionPoint;
             // A new, empty list is made each time Init runs, so after the last handler is removed
             // and both fields are nulled, the next add starts from a fresh list.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
