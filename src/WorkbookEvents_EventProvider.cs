@@ -4,7 +4,7 @@ namespace Microsoft.Office.Interop.Excel
 {
     internal sealed partial class WorkbookEvents_EventProvider : WorkbookEvents_Event, IDisposable
     {
-        #region Local Variables
+        #region Fields
 
         /// <summary>
         /// The container given to the constructor. Init uses it to find the connection point again
@@ -23,7 +23,7 @@ namespace Microsoft.Office.Interop.Excel
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         #endregion
 
-        #region Event_CTOR/Dispose
+        #region Init and the add and remove methods
 
         /// <summary>
         /// Binds this provider to the container's event connection point on first use. It runs only
@@ -3405,7 +3405,7 @@ namespace Microsoft.Office.Interop.Excel
         }
         #endregion
 
-        #region EventProvider_ICTOR/Dispose
+        #region Constructor, Dispose and destructor
 
         /// <summary>
         /// Takes the object whose connection points are used. The explicit cast throws
